@@ -1,0 +1,6 @@
+namespace Mosaic.TweenActions {
+    public class LoopTweenData  {
+        public ITween Tween;
+        public int Count;
+    }
+}
