@@ -1,6 +1,4 @@
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using Mosaic.TweenActions.Extensions;
 using Mosaic.TweenActions.Handles;
 
@@ -10,6 +8,11 @@ namespace Mosaic.TweenActions.Runners.DoTween
     {
         public ITweenHandle RunPositionTween(PositionTweenData data)
         {
+            if (data.IsLocal)
+                data.Target.localPosition = data.StartPosition;
+            else
+                data.Target.position = data.StartPosition;
+
             var tween = data.IsLocal
                 ? data.Target.DOLocalMove(data.EndPosition, data.Duration)
                 : data.Target.DOMove(data.EndPosition, data.Duration);
@@ -24,6 +27,11 @@ namespace Mosaic.TweenActions.Runners.DoTween
 
         public ITweenHandle RunRotationTween(RotationTweenData data)
         {
+            if (data.IsLocal)
+                data.Target.localEulerAngles = data.StartRotation;
+            else
+                data.Target.eulerAngles = data.StartRotation;
+
             var tween = data.IsLocal
                 ? data.Target.DOLocalRotate(data.EndRotation, data.Duration)
                 : data.Target.DORotate(data.EndRotation, data.Duration);
@@ -38,6 +46,8 @@ namespace Mosaic.TweenActions.Runners.DoTween
 
         public ITweenHandle RunScaleTween(ScaleTweenData data)
         {
+            data.Target.localScale = data.StartScale;
+
             var tween = data.Target.DOScale(data.EndScale, data.Duration);
 
             if (data.Ease == TweenEase.Custom)
@@ -72,6 +82,16 @@ namespace Mosaic.TweenActions.Runners.DoTween
 
         public ITweenHandle RunAlphaTween(AlphaTweenData data)
         {
+            if (data.StartAlpha.HasValue)
+            {
+                if (data.TargetCanvasGroup)
+                    data.TargetCanvasGroup.alpha = data.StartAlpha.Value;
+                else if (data.TargetSpriteRenderer)
+                    data.TargetSpriteRenderer.color = data.TargetSpriteRenderer.color.SetAlpha(data.StartAlpha.Value);
+                else if (data.TargetGraphic)
+                    data.TargetGraphic.color = data.TargetGraphic.color.SetAlpha(data.StartAlpha.Value);
+            }
+
             Tween tween = !data.TargetSpriteRenderer
                 ? data.TargetGraphic?.DOColor(data.TargetGraphic.color.SetAlpha(data.EndAlpha), data.Duration)
                 : data.TargetSpriteRenderer.DOColor(data.TargetSpriteRenderer.color.SetAlpha(data.EndAlpha), data.Duration);

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace Mosaic.TweenActions {
     public static class TweenActor {
-        public static ITweenRunner Runner { get; private set; } 
+        public static ITweenRunner Runner { get; set; } 
         
         static TweenActor() {
             Runner = new DoTweenRunner();

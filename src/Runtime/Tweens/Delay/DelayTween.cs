@@ -11,7 +11,7 @@ namespace Mosaic.TweenActions {
         public bool IsCompleted { get; private set; }
         public bool IsCancelled { get; private set; }
         
-        private readonly CancellationTokenSource _cancellationTokenSource = new CancellationTokenSource();
+        private CancellationTokenSource _cancellationTokenSource;
         
         public ITween SetTarget(GameObject target) {
             Target = target;
@@ -24,6 +24,8 @@ namespace Mosaic.TweenActions {
         }
 
         public ITweenHandle Do() {
+            IsCompleted = false;
+            _cancellationTokenSource = new CancellationTokenSource();
             WaitForCompletion(_cancellationTokenSource.Token);
             return this;
         }

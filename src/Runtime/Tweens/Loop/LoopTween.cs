@@ -17,6 +17,9 @@ namespace Mosaic.TweenActions {
 
         public ITween SetTarget(GameObject target) {
             Target = target;
+            if (Data.Tween.Target == null) {
+                Data.Tween.SetTarget(Target);
+            }
             return this;
         }
 
@@ -27,6 +30,7 @@ namespace Mosaic.TweenActions {
         }
 
         public ITweenHandle Do() {
+            IsCompleted = false;
             InternalDo();
             return this;
         }
@@ -56,8 +60,8 @@ namespace Mosaic.TweenActions {
         }
 
         public void Complete() {
-            _currentHandle.Complete();
             IsCompleted = true;
+            _currentHandle.Complete();
         }
 
         public async Task WaitForCompletionAsync() {

@@ -34,14 +34,15 @@ namespace Mosaic.TweenActions {
         }
 
         public ConcurrentSequenceTween SetData(SequenceTweenData data) {
-            Target = data.Target;
             Tweens = data.Tweens.ToArray();
             Duration = Tweens.Max(item => item.Duration);
+            SetTarget(data.Target);
             return this;
         }
 
         public ITweenHandle Do() {
-            
+            IsCompleted = false;
+            TweenHandles.Clear();
             foreach (var tween in Tweens) {
                 var handle = tween.Do();
                 TweenHandles.Add(handle);

@@ -33,13 +33,14 @@ namespace Mosaic.TweenActions {
         }
 
         public OrderedSequenceTween SetData(SequenceTweenData data) {
-            Target = data.Target;
             Tweens = data.Tweens.ToArray();
             Duration = Tweens.Sum(item => item.Duration);
+            SetTarget(data.Target);
             return this;
         }
 
         public ITweenHandle Do() {
+            IsCompleted = false;
             InternalDo();
             return this;
         }
@@ -64,7 +65,8 @@ namespace Mosaic.TweenActions {
                 if (IsCancelled) {
                     ActiveTweenHandle.Cancel();
                 } else {
-                    for (int i = _activeTweenIndex; i < Tweens.Length; i++) {
+                    ActiveTweenHandle.Complete();
+                    for (int i = _activeTweenIndex + 1; i < Tweens.Length; i++) {
                         Tweens[i].Do().Complete();
                     }
                 }

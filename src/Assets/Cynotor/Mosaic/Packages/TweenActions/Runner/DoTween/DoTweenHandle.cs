@@ -30,6 +30,8 @@ namespace Mosaic.TweenActions.Runners.DoTween
 
         public Task WaitForCompletionAsync()
         {
+            if (IsCompleted)
+                return Task.CompletedTask;
             var tcs = new TaskCompletionSource<bool>();
             Handle.OnComplete(() =>
             {

@@ -1,6 +1,5 @@
 using Mosaic.TweenActions.Handles;
 using UnityEngine;
-using UnityEngine.Serialization;
 using Mosaic.TweenActions.Extensions;
 
 namespace Mosaic.TweenActions

@@ -32,6 +32,7 @@ namespace Mosaic.TweenActions.Tweens.Callback
         public ITweenHandle Do()
         {
             _action.Invoke();
+            IsCompleted = true;
             return this;
         }
 

@@ -1,0 +1,8 @@
+using Mosaic.TweenActions.Handles;
+
+namespace Mosaic.TweenActions.Tweens.Callback
+{
+    public interface ICallbackTween : ITween, ITweenHandle
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using Mosaic.TweenActions.Handles;
+
+namespace Mosaic.TweenActions {
+    public interface ISequenceTween : ITween, ITweenHandle {
+    }
+}
