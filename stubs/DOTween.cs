@@ -1,6 +1,7 @@
 // Stand-in for DOTween (DG.Tweening), which no registry serves: only what DoTweenRunner and DoTweenHandle call.
 // A tween is made at once and starts on the stand-in frame loop's next frame (PlayerLoop.cs), from the value its
-// target has then; the calls on a tween take a null or ended tween and do nothing.
+// target has then; the calls on a tween take a null or ended tween and do nothing. A tween keeps one complete and one kill
+// callback: a later OnComplete or OnKill replaces the earlier, as DoTweenHandle sets IsCompleted again in its second one.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -72,14 +73,14 @@ namespace DG.Tweening
         public static T OnComplete<T>(this T tween, Action action) where T : Tween
         {
             if (tween != null)
-                tween.Playback.Completed += action;
+                tween.Playback.Completed = action;
             return tween;
         }
 
         public static T OnKill<T>(this T tween, Action action) where T : Tween
         {
             if (tween != null)
-                tween.Playback.Killed += action;
+                tween.Playback.Killed = action;
             return tween;
         }
 

@@ -12,17 +12,20 @@ namespace Mosaic.TweenActions.Tests {
     public class BuilderTests {
         [Fact]
         public async Task TransformBuilders_RunFromTheirStartToTheirEnd() {
+            // Each is built on another object, then set on the target.
             var target = new GameObject("Target");
-            var move = new PositionTweenBuilder().SetTarget(target.transform).SetStartPosition(new Vector3(5, 0, 0)).SetEndPosition(new Vector3(1, 2, 3)).SetDuration(0.2f).Do();
+            var other = new GameObject("Other").transform;
+            var move = new PositionTweenBuilder().SetTarget(other).SetStartPosition(new Vector3(5, 0, 0)).SetEndPosition(new Vector3(1, 2, 3)).SetDuration(0.2f).Build().SetTarget(target).Do();
             Assert.Equal(new Vector3(5, 0, 0), target.transform.position);
             await Done(move);
             Assert.Equal(new Vector3(1, 2, 3), target.transform.position);
 
-            await Done(new RotationTweenBuilder().SetTarget(target.transform).SetEndRotation(new Vector3(0, 180, 0)).SetDuration(0.2f).Build().Do());
+            await Done(new RotationTweenBuilder().SetTarget(other).SetEndRotation(new Vector3(0, 180, 0)).SetDuration(0.2f).Build().SetTarget(target).Do());
             Assert.Equal(new Vector3(0, 180, 0), target.transform.rotation.eulerAngles);
 
-            await Done(new ScaleTweenBuilder().SetTarget(target.transform).SetStartScale(new Vector3(1, 1, 1)).SetEndScale(new Vector3(3, 3, 3)).SetDuration(0.2f).Do());
+            await Done(new ScaleTweenBuilder().SetTarget(other).SetStartScale(new Vector3(1, 1, 1)).SetEndScale(new Vector3(3, 3, 3)).SetDuration(0.2f).Build().SetTarget(target).Do());
             Assert.Equal(new Vector3(3, 3, 3), target.transform.localScale);
+            Assert.Equal(new Vector3(), other.position);
         }
 
         [Fact]
@@ -72,12 +75,15 @@ namespace Mosaic.TweenActions.Tests {
 
         [Fact]
         public async Task ConcurrentBuilder_RunsStepsTogether_OnItsTarget() {
+            // Steps built with no target of their own take the sequence's.
             var target = new GameObject("Target");
             await Done(new ConcurrentSequenceTweenBuilder().SetTarget(target)
-                .AddTween(Asset<ExactPositionTweenAction>(a => { a.ExactPosition = new Vector3(2, 3, 0); a.Duration = 0.1f; }).GetTween())
-                .AddTween(new ScaleTweenBuilder().SetTarget(target.transform).SetStartScale(new Vector3(1, 1, 1)).SetEndScale(new Vector3(2, 2, 2)).SetDuration(0.2f).Build())
+                .AddTween(new PositionTweenBuilder().SetEndPosition(new Vector3(2, 3, 0)).SetDuration(0.1f).Build())
+                .AddTween(new RotationTweenBuilder().SetEndRotation(new Vector3(0, 90, 0)).SetDuration(0.1f).Build())
+                .AddTween(new ScaleTweenBuilder().SetStartScale(new Vector3(1, 1, 1)).SetEndScale(new Vector3(2, 2, 2)).SetDuration(0.2f).Build())
                 .Do());
             Assert.Equal(new Vector3(2, 3, 0), target.transform.position);
+            Assert.Equal(new Vector3(0, 90, 0), target.transform.rotation.eulerAngles);
             Assert.Equal(new Vector3(2, 2, 2), target.transform.localScale);
         }
     }

@@ -8,7 +8,7 @@ using Xunit;
 using static Mosaic.TweenActions.Tests.Scene;
 
 namespace Mosaic.TweenActions.Tests {
-    // Job 18: Cancel, Complete and the two waits on the handle of each kind of tween, on the default runner.
+    // Job 18: Cancel, Complete and the two waits on the handle of each kind of tween, on the default runner (two callers may await one handle).
     public class HandleTests {
         static RelativePositionTweenAction MoveRight => Asset<RelativePositionTweenAction>(a => { a.DeltaPosition = new Vector3(1, 0, 0); a.Duration = 0.4f; });
 
@@ -38,7 +38,9 @@ namespace Mosaic.TweenActions.Tests {
             Assert.True(handles[0].IsCancelled);
             Assert.True(handles[1].IsCompleted);
 
+            var otherWait = handles[2].WaitForCompletionAsync();
             await Done(handles[2]);
+            await otherWait.WaitAsync(TimeSpan.FromSeconds(30));
             Step(handles[3].WaitForCompletionCoroutine());
             Assert.True(handles[3].IsCompleted);
             Thread.Sleep(200);

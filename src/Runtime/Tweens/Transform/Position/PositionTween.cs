@@ -13,13 +13,14 @@ namespace Mosaic.TweenActions {
         }
 
         public PositionTween SetData(PositionTweenData data) {
-            Target = data.Target.gameObject;
+            Target = data.Target?.gameObject;
             Duration = data.Duration;
             Data = data;
             return this;
         }
 
         public ITweenHandle Do() {
+            Data.Target = Target.transform;
             return TweenActor.Runner.RunPositionTween(Data);
         }
     }

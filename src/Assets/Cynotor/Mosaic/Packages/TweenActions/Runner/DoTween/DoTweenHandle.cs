@@ -16,6 +16,7 @@ namespace Mosaic.TweenActions.Runners.DoTween
         
         public bool IsCompleted { get; private set; }
         public bool IsCancelled { get; private set; }
+        private TaskCompletionSource<bool> _completion;
 
         public void Cancel()
         {
@@ -32,7 +33,7 @@ namespace Mosaic.TweenActions.Runners.DoTween
         {
             if (IsCompleted)
                 return Task.CompletedTask;
-            var tcs = new TaskCompletionSource<bool>();
+            var tcs = _completion ??= new TaskCompletionSource<bool>();
             Handle.OnComplete(() =>
             {
                 IsCompleted = true;

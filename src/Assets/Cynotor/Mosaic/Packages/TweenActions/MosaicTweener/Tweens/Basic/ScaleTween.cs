@@ -17,7 +17,7 @@ namespace Mosaic.TweenActions
 
         public ScaleTween SetData(ScaleTweenData data)
         {
-            Target = data.Target.gameObject;
+            Target = data.Target?.gameObject;
             Duration = data.Duration;
             Data = data;
             return this;
@@ -25,6 +25,7 @@ namespace Mosaic.TweenActions
 
         public ITweenHandle Do()
         {
+            Data.Target = Target.transform;
             return TweenActor.Runner.RunScaleTween(Data);
         }
     }
