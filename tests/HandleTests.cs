@@ -40,7 +40,7 @@ namespace Mosaic.TweenActions.Tests {
 
             var otherWait = handles[2].WaitForCompletionAsync();
             await Done(handles[2]);
-            await otherWait.WaitAsync(TimeSpan.FromSeconds(30));
+            await otherWait.WaitAsync(Scene.Timeout);
             Step(handles[3].WaitForCompletionCoroutine());
             Assert.True(handles[3].IsCompleted);
             Thread.Sleep(200);

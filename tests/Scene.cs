@@ -12,7 +12,7 @@ using Xunit;
 namespace Mosaic.TweenActions.Tests {
     // The game's part: assets made as the engine makes them (an ease is picked in the inspector), and waits with a generous timeout.
     static class Scene {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+        public static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
 
         public static T Asset<T>(Action<T> inspector) where T : ScriptableObject {
             var asset = ScriptableObject.CreateInstance<T>();
