@@ -77,7 +77,7 @@ namespace LitMotion
 
         public Task ToAwaitable() => _ended.Task;
 
-        public IEnumerator ToYieldInteraction()
+        public IEnumerator ToYieldInstruction()
         {
             while (IsActive())
                 yield return null;

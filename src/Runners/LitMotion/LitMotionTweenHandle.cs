@@ -36,6 +36,6 @@ namespace Mosaic.TweenActions.Runners.LitMotion
             await Handle.ToAwaitable();
         }
 
-        public IEnumerator WaitForCompletionCoroutine() => Handle.ToYieldInteraction();
+        public IEnumerator WaitForCompletionCoroutine() => Handle.ToYieldInstruction();
     }
 }
