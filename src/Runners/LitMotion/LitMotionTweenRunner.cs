@@ -11,61 +11,61 @@ namespace Mosaic.TweenActions.Runners.LitMotion
     {
         public ITweenHandle RunPositionTween(PositionTweenData data)
         {
-            var seq = LMotion
+            var builder = LMotion
                 .Create(data.StartPosition, data.EndPosition, data.Duration);
 
             if (data.Ease == TweenEase.Custom)
             {
-                seq.WithEase(data.CustomEase);
+                builder.WithEase(data.CustomEase);
             }
             else
             {
-                seq.WithEase(data.Ease.ToLitMotionEase());
+                builder.WithEase(data.Ease.ToLitMotionEase());
             }
 
             var handle = data.IsLocal
-                ? seq.BindToLocalPosition(data.Target)
-                : seq.BindToPosition(data.Target);
+                ? builder.BindToLocalPosition(data.Target)
+                : builder.BindToPosition(data.Target);
 
             return new LitMotionTweenHandle(handle);
         }
 
         public ITweenHandle RunRotationTween(RotationTweenData data)
         {
-            var seq = LMotion
+            var builder = LMotion
                 .Create(data.StartRotation, data.EndRotation, data.Duration);
             
             if (data.Ease == TweenEase.Custom)
             {
-                seq.WithEase(data.CustomEase);
+                builder.WithEase(data.CustomEase);
             }
             else
             {
-                seq.WithEase(data.Ease.ToLitMotionEase());
+                builder.WithEase(data.Ease.ToLitMotionEase());
             }
 
             var handle = data.IsLocal
-                ? seq.BindToLocalEulerAngles(data.Target)
-                : seq.BindToEulerAngles(data.Target);
+                ? builder.BindToLocalEulerAngles(data.Target)
+                : builder.BindToEulerAngles(data.Target);
 
             return new LitMotionTweenHandle(handle);
         }
 
         public ITweenHandle RunScaleTween(ScaleTweenData data)
         {
-            var seq = LMotion
+            var builder = LMotion
                 .Create(data.StartScale, data.EndScale, data.Duration);
                 
             if (data.Ease == TweenEase.Custom)
             {
-                seq.WithEase(data.CustomEase);
+                builder.WithEase(data.CustomEase);
             }
             else
             {
-                seq.WithEase(data.Ease.ToLitMotionEase());
+                builder.WithEase(data.Ease.ToLitMotionEase());
             }
 
-            var handle = seq.BindToLocalScale(data.Target);
+            var handle = builder.BindToLocalScale(data.Target);
             return new LitMotionTweenHandle(handle);
         }
 
@@ -73,21 +73,21 @@ namespace Mosaic.TweenActions.Runners.LitMotion
         {
             var startColor = data.StartColor ?? (data.TargetGraphic ? data.TargetGraphic.color : data.TargetSpriteRenderer.color);
 
-            var seq = LMotion
+            var builder = LMotion
                 .Create(startColor, data.EndColor, data.Duration);
             
             if (data.Ease == TweenEase.Custom)
             {
-                seq.WithEase(data.CustomEase);
+                builder.WithEase(data.CustomEase);
             }
             else
             {
-                seq.WithEase(data.Ease.ToLitMotionEase());
+                builder.WithEase(data.Ease.ToLitMotionEase());
             }
 
             var handle = data.TargetGraphic
-                ? seq.BindToColor(data.TargetGraphic)
-                : seq.BindToColor(data.TargetSpriteRenderer);
+                ? builder.BindToColor(data.TargetGraphic)
+                : builder.BindToColor(data.TargetSpriteRenderer);
 
             return new LitMotionTweenHandle(handle);
         }
@@ -102,35 +102,35 @@ namespace Mosaic.TweenActions.Runners.LitMotion
                 var start = startColor.SetAlpha(data.StartAlpha ?? startColor.a);
                 var end = start.SetAlpha(data.EndAlpha);
 
-                var seq = LMotion.Create(start, end, data.Duration);
+                var builder = LMotion.Create(start, end, data.Duration);
                 
                 if (data.Ease == TweenEase.Custom)
                 {
-                    seq.WithEase(data.CustomEase);
+                    builder.WithEase(data.CustomEase);
                 }
                 else
                 {
-                    seq.WithEase(data.Ease.ToLitMotionEase());
+                    builder.WithEase(data.Ease.ToLitMotionEase());
                 }
             
                 handle = data.TargetGraphic
-                    ? seq.BindToColor(data.TargetGraphic)
-                    : seq.BindToColor(data.TargetSpriteRenderer);
+                    ? builder.BindToColor(data.TargetGraphic)
+                    : builder.BindToColor(data.TargetSpriteRenderer);
             }
             else
             {
-                var seq = LMotion.Create(data.StartAlpha ?? data.TargetCanvasGroup.alpha, data.EndAlpha, data.Duration);
+                var builder = LMotion.Create(data.StartAlpha ?? data.TargetCanvasGroup.alpha, data.EndAlpha, data.Duration);
                 
                 if (data.Ease == TweenEase.Custom)
                 {
-                    seq.WithEase(data.CustomEase);
+                    builder.WithEase(data.CustomEase);
                 }
                 else
                 {
-                    seq.WithEase(data.Ease.ToLitMotionEase());
+                    builder.WithEase(data.Ease.ToLitMotionEase());
                 }
 
-                handle = seq.Bind(value => data.TargetCanvasGroup.alpha = value);
+                handle = builder.Bind(value => data.TargetCanvasGroup.alpha = value);
             }
 
             return new LitMotionTweenHandle(handle);
@@ -138,19 +138,19 @@ namespace Mosaic.TweenActions.Runners.LitMotion
 
         public ITweenHandle RunFloatTween(FloatTweenData data)
         {
-            var seq = LMotion
+            var builder = LMotion
                 .Create(data.StartValue, data.EndValue, data.Duration);
             
             if (data.Ease == TweenEase.Custom && data.CustomEase != null)
             {
-                seq.WithEase(data.CustomEase);
+                builder.WithEase(data.CustomEase);
             }
             else
             {
-                seq.WithEase(data.Ease.ToLitMotionEase());
+                builder.WithEase(data.Ease.ToLitMotionEase());
             }
 
-            var handle = seq
+            var handle = builder
                 .Bind(value =>
                 {
                     data.StartValue = value;
